@@ -13,14 +13,13 @@ public class CharacterScript : MonoBehaviour {
 	public void initVars(){
 		screenW = Screen.width;
 		screenH = Screen.height;
-		// Only set in initVars, which nothing in this class calls; until then scaleX is 0.
 		scaleX = screenW;
 		scaleY = screenH;
 	}
 	
 	// Use this for initialization
 	void Start () {
-	
+		initVars();
 	}
 	
 	// Update is called once per frame
