@@ -39,9 +39,8 @@ public class BugScript : MonoBehaviour {
 		// Sets a raw quaternion component, not an angle in degrees.
 		rot.z = 180;
 		transform.rotation = rot;
-		// Random.Range with floats includes the top value, so at difficulty 5 the result can be 6
-		// and fall outside the six sprites; the cast truncates.
-		chosenBug = (int)Random.Range(0, ControllerScript.difficulty + 1);
+		// The int form of Random.Range excludes its top, so any colour from 0 to difficulty.
+		chosenBug = Random.Range(0, (int)ControllerScript.difficulty + 1);
 		initialChosen = chosenBug;
 		GetComponent<SpriteRenderer>().sprite = bug[chosenBug];
 		speed = BugSpeeds[chosenBug];
