@@ -42,8 +42,6 @@ public class CharacterScript : MonoBehaviour {
 	
 	public void moveToCurrentMousePosition(){
 		float mx; //6.7f
-		mx = 0;
-		
 		mx = Input.mousePosition.x;
 		if (mx < 0)		//if less than zero, set it to zero
 			mx = 0;
@@ -54,10 +52,9 @@ public class CharacterScript : MonoBehaviour {
 		mx -= scaleX*0.5f;
 		mx /= scaleX;
 		mx *= 13.4f;
-		float mx1 = mx;
 		
 		Vector3 pos = transform.position;
-		pos.x = mx1;
+		pos.x = mx;
 		transform.position = pos;
 	}
 	
