@@ -51,8 +51,6 @@ public class MouseScript : MonoBehaviour {
 		
 		Vector3 pos = transform.position;
 		pos.x = mx;
-		transform.position = pos;
-		pos = transform.position;
 		pos.y = my;
 		transform.position = pos;
 	}

@@ -83,11 +83,8 @@ public class SemicolonShotScript : MonoBehaviour {
 		transform.position = pos;
 		// Only split shots are rotated, so plain shots move straight up.
 		if (transform.rotation != Quaternion.identity) { //if the rotation is not at it's default value...
-			pos = transform.position;
 			// Sideways speed is 0.3 of forward speed: 2.4 units/s for a normal shot.
 			pos.x += locAngle*0.3f*speed*Time.deltaTime; //move left or right (via mathemagics (: )
-			transform.position = pos;
-			pos = transform.position;
 			pos.y += 0.1f*speed*Time.deltaTime; //and offset the movement time a little for good measure.
 			transform.position = pos;
 		}
